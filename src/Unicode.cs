@@ -155,8 +155,7 @@ namespace Blu
     }
 
     /// <summary>
-    /// Decodes again using the stored lengths and offsets without re-reading the headers; unlike
-    /// the constructor, this never turns the three-byte sequence back into an apostrophe.
+    /// Decodes again using the stored lengths and offsets without re-reading the headers.
     /// </summary>
     public void ReReadStrings()
     {
@@ -173,6 +172,16 @@ namespace Blu
             byte bChr = br.ReadByte();
             switch (bChr)
             {
+              case (byte)'â':
+                if (br.ReadInt16() == -26240)
+                {
+                  langs[x].UniStrings[i].uString += new string((char)39, 1);
+                  j += 2;
+                  continue;
+                }
+                langs[x].UniStrings[i].uString += new string((char)bChr, 1);
+                br.BaseStream.Position -= 2;
+                continue;
               case (byte)'î':
                 short shrt2 = br.ReadInt16();
                 j += 2;
@@ -212,6 +221,14 @@ namespace Blu
           ms.WriteByte((byte)'â');
           ms.WriteByte((byte)0x80);
           ms.WriteByte((byte)0x99);
+          continue;
+        }
+        // The decoder shows a line break as this text.
+        if (newText.Length - i >= 6 && newText.Substring(i, 6) == " \\r\\n ")
+        {
+          ms.WriteByte((byte)'\r');
+          ms.WriteByte((byte)'\n');
+          i += 5;
           continue;
         }
         bool found = false;

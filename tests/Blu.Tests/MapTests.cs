@@ -82,6 +82,19 @@ namespace Blu.Tests
     }
 
     [Fact]
+    public void UnchangedStringIsWrittenBackByteForByteAndReReadWithItsApostrophe()
+    {
+      Map.Load(path);
+      byte[] bytes = File.ReadAllBytes(path);
+
+      Map.unicode.WriteString(0, 0, Map.unicode.langs[0].UniStrings[0].uString);
+      Map.unicode.ReReadStrings();
+
+      Assert.Equal(bytes, File.ReadAllBytes(path));
+      Assert.Equal("Don't press (X) \\r\\n now", Map.unicode.langs[0].UniStrings[0].uString);
+    }
+
+    [Fact]
     public void CountsThatCannotFitAreRejected()
     {
       Map.Load(path);
