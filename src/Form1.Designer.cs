@@ -31,6 +31,8 @@ namespace Blu
       this.menuStrip1 = new System.Windows.Forms.MenuStrip();
       this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.openToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+      this.translationsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.languageComboBox = new System.Windows.Forms.ComboBox();
       this.stringsListBox = new System.Windows.Forms.ListBox();
       this.stringTextBox = new System.Windows.Forms.TextBox();
@@ -41,7 +43,8 @@ namespace Blu
       // menuStrip1
       // 
       this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.fileToolStripMenuItem});
+            this.fileToolStripMenuItem,
+            this.toolsToolStripMenuItem});
       this.menuStrip1.Location = new System.Drawing.Point(0, 0);
       this.menuStrip1.Name = "menuStrip1";
       this.menuStrip1.Size = new System.Drawing.Size(584, 24);
@@ -62,6 +65,21 @@ namespace Blu
       this.openToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
       this.openToolStripMenuItem.Text = "&Open...";
       this.openToolStripMenuItem.Click += new System.EventHandler(this.openToolStripMenuItem_Click);
+      // 
+      // toolsToolStripMenuItem
+      // 
+      this.toolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.translationsToolStripMenuItem});
+      this.toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
+      this.toolsToolStripMenuItem.Size = new System.Drawing.Size(48, 20);
+      this.toolsToolStripMenuItem.Text = "&Tools";
+      // 
+      // translationsToolStripMenuItem
+      // 
+      this.translationsToolStripMenuItem.Name = "translationsToolStripMenuItem";
+      this.translationsToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+      this.translationsToolStripMenuItem.Text = "&Translations...";
+      this.translationsToolStripMenuItem.Click += new System.EventHandler(this.translationsToolStripMenuItem_Click);
       // 
       // languageComboBox
       // 
@@ -129,6 +147,8 @@ namespace Blu
     private System.Windows.Forms.MenuStrip menuStrip1;
     private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem openToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem toolsToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem translationsToolStripMenuItem;
     private System.Windows.Forms.ComboBox languageComboBox;
     private System.Windows.Forms.ListBox stringsListBox;
     private System.Windows.Forms.TextBox stringTextBox;

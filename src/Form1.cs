@@ -32,6 +32,15 @@ namespace Blu
       ShowStrings();
     }
 
+    private void translationsToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      using (Translations translations = new Translations())
+      {
+        if (translations.ShowDialog(this) == DialogResult.OK)
+          ShowStrings();
+      }
+    }
+
     /// <summary>
     /// Lists the decoded strings of the chosen language, in index order.
     /// </summary>

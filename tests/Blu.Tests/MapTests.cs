@@ -82,16 +82,21 @@ namespace Blu.Tests
     }
 
     [Fact]
-    public void UnchangedStringIsWrittenBackByteForByteAndReReadWithItsApostrophe()
+    public void ChangedTokenIsSavedAndAStringReReadWithItIsWrittenBackByteForByte()
     {
       Map.Load(path);
       byte[] bytes = File.ReadAllBytes(path);
+      Globals.uniTranslations[0] = "<A>";
+      Globals.Save();
+      Globals.uniTranslations[0] = null;
 
-      Map.unicode.WriteString(0, 0, Map.unicode.langs[0].UniStrings[0].uString);
+      Globals.Load();
       Map.unicode.ReReadStrings();
+      Map.unicode.WriteString(0, 0, Map.unicode.langs[0].UniStrings[0].uString);
 
+      Assert.Equal("<A>", Globals.uniTranslations[0]);
+      Assert.Equal("Don't press <A> \\r\\n now", Map.unicode.langs[0].UniStrings[0].uString);
       Assert.Equal(bytes, File.ReadAllBytes(path));
-      Assert.Equal("Don't press (X) \\r\\n now", Map.unicode.langs[0].UniStrings[0].uString);
     }
 
     [Fact]
