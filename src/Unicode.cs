@@ -211,192 +211,199 @@ namespace Blu
     public void WriteString(int langIndx, int strIndx, string newText)
     {
       BinaryWriter bw = new BinaryWriter(new FileStream(Map.path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite));
-      int where = langs[langIndx].tableOffset + langs[langIndx].UniStrings[strIndx].Offset;
-      bw.BaseStream.Position = where;
-      MemoryStream ms = new MemoryStream();
-      for (int i = 0; i < newText.Length; i++)
+      try
       {
-        if (newText[i] == 39)
+        int where = langs[langIndx].tableOffset + langs[langIndx].UniStrings[strIndx].Offset;
+        bw.BaseStream.Position = where;
+        MemoryStream ms = new MemoryStream();
+        for (int i = 0; i < newText.Length; i++)
         {
-          ms.WriteByte((byte)'â');
-          ms.WriteByte((byte)0x80);
-          ms.WriteByte((byte)0x99);
-          continue;
-        }
-        // The decoder shows a line break as this text.
-        if (newText.Length - i >= 6 && newText.Substring(i, 6) == " \\r\\n ")
-        {
-          ms.WriteByte((byte)'\r');
-          ms.WriteByte((byte)'\n');
-          i += 5;
-          continue;
-        }
-        bool found = false;
-        for (int j = 0; j < Globals.uniTranslations.Length; j++)
-        {
-          // The first matching token in table order wins, so a token that is a prefix of a later
-          // one hides the later one.
-          if (Globals.uniTranslations[j].Length <= newText.Length - i && newText.Substring(i, Globals.uniTranslations[j].Length) == Globals.uniTranslations[j])
+          if (newText[i] == 39)
           {
-            ms.WriteByte((byte)'î');
-            ms.Write(BitConverter.GetBytes(Globals.uniDwords[j]), 0, 2);
-            found = true;
-            i += Globals.uniTranslations[j].Length - 1;
-            break;
+            ms.WriteByte((byte)'â');
+            ms.WriteByte((byte)0x80);
+            ms.WriteByte((byte)0x99);
+            continue;
+          }
+          // The decoder shows a line break as this text.
+          if (newText.Length - i >= 6 && newText.Substring(i, 6) == " \\r\\n ")
+          {
+            ms.WriteByte((byte)'\r');
+            ms.WriteByte((byte)'\n');
+            i += 5;
+            continue;
+          }
+          bool found = false;
+          for (int j = 0; j < Globals.uniTranslations.Length; j++)
+          {
+            // The first matching token in table order wins, so a token that is a prefix of a later
+            // one hides the later one.
+            if (Globals.uniTranslations[j].Length <= newText.Length - i && newText.Substring(i, Globals.uniTranslations[j].Length) == Globals.uniTranslations[j])
+            {
+              ms.WriteByte((byte)'î');
+              ms.Write(BitConverter.GetBytes(Globals.uniDwords[j]), 0, 2);
+              found = true;
+              i += Globals.uniTranslations[j].Length - 1;
+              break;
+            }
+          }
+          if (!found)
+          {
+            // Only the low byte of each character is kept, so characters above 255 are truncated.
+            ms.WriteByte((byte)newText[i]);
           }
         }
-        if (!found)
+        byte[] arr = ms.ToArray();
+        if (arr.Length == langs[langIndx].UniStrings[strIndx].Length)
         {
-          // Only the low byte of each character is kept, so characters above 255 are truncated.
-          ms.WriteByte((byte)newText[i]);
-        }
-      }
-      byte[] arr = ms.ToArray();
-      if (arr.Length == langs[langIndx].UniStrings[strIndx].Length)
-      {
-        bw.Write(arr);
-      }
-      else
-      {
-        BinaryReader br = new BinaryReader(bw.BaseStream);
-        br.BaseStream.Position += langs[langIndx].UniStrings[strIndx].Length;
-        // Keeps the remaining strings of this language, from after the old string to the end of
-        // its table.
-        byte[] endLangStrings = br.ReadBytes(langs[langIndx].tableOffset + langs[langIndx].tableSize - (int)br.BaseStream.Position);
-        // The last language's data is followed by the block at strangeFileStringsOffset, and any
-        // other language by the next language's index.
-        int startOfNext = langIndx == (langs.Length - 1) ? (int)Map.header.strangeFileStringsOffset : langs[langIndx + 1].indexOffset;
-        // size is the old gap from the end of this table to that following block; it is subtracted
-        // later to get the net shift.
-        int size = startOfNext - (int)br.BaseStream.Position;
-        br.BaseStream.Position = startOfNext;
-        byte[] nextData = br.ReadBytes((int)(br.BaseStream.Length - br.BaseStream.Position));
-        bw.BaseStream.Position = where;
-        bw.Write(arr);
-        bw.Write(endLangStrings);
-        long togo = bw.BaseStream.Position;
-        int sizeChange = arr.Length - langs[langIndx].UniStrings[strIndx].Length;
-
-        // Skips the edited string's own entry; only the offsets of later strings move by
-        // sizeChange.
-        bw.BaseStream.Position = langs[langIndx].indexOffset + (strIndx * 8) + 8;
-        for (int i = strIndx + 1; i < langs[langIndx].stringCount; i++)
-        {
-          bw.BaseStream.Position += 4;
-          bw.Write(langs[langIndx].UniStrings[i].Offset += sizeChange);
-        }
-        langs[langIndx].tableSize += sizeChange;
-        // Tables are padded to 512 bytes; for example, a tableSize of 1000 gets 24 zero bytes, and
-        // an exact multiple gets none.
-        int pad = 512 - langs[langIndx].tableSize % 512;
-
-        bw.BaseStream.Position = togo;
-        if (pad == 512)
-        {
-          pad = 0;
-          bw.Write(nextData);
+          bw.Write(arr);
         }
         else
         {
-          byte[] unks = new byte[pad];
-          bw.Write(unks);
-          bw.Write(nextData);
-        }
-        sizeChange += pad - size;
+          BinaryReader br = new BinaryReader(bw.BaseStream);
+          br.BaseStream.Position += langs[langIndx].UniStrings[strIndx].Length;
+          // Keeps the remaining strings of this language, from after the old string to the end of
+          // its table.
+          byte[] endLangStrings = br.ReadBytes(langs[langIndx].tableOffset + langs[langIndx].tableSize - (int)br.BaseStream.Position);
+          // The last language's data is followed by the block at strangeFileStringsOffset, and any
+          // other language by the next language's index.
+          int startOfNext = langIndx == (langs.Length - 1) ? (int)Map.header.strangeFileStringsOffset : langs[langIndx + 1].indexOffset;
+          // size is the old gap from the end of this table to that following block; it is subtracted
+          // later to get the net shift.
+          int size = startOfNext - (int)br.BaseStream.Position;
+          br.BaseStream.Position = startOfNext;
+          byte[] nextData = br.ReadBytes((int)(br.BaseStream.Length - br.BaseStream.Position));
+          bw.BaseStream.Position = where;
+          bw.Write(arr);
+          bw.Write(endLangStrings);
+          long togo = bw.BaseStream.Position;
+          int sizeChange = arr.Length - langs[langIndx].UniStrings[strIndx].Length;
 
-        // The string header sits in tag 0's meta, which has itself moved by sizeChange, so that
-        // shift is included here.
-        bw.BaseStream.Position = Map.tags.tagsList[0].MetaOffset + 400 + sizeChange + (28 * langIndx) + 4;
-        bw.Write(langs[langIndx].tableSize);
-        if (sizeChange == 0)
-        {
-          bw.Close();
-          br.Close();
-          langs[langIndx].UniStrings[strIndx].uString = newText;
-          langs[langIndx].UniStrings[strIndx].Length = arr.Length;
-          return;
-        }
-
-        // Header field at 0x10 is indexOffset.
-        bw.BaseStream.Position = 0x10;
-        bw.Write(Map.header.indexOffset += sizeChange);
-        Map.header.metaStart += sizeChange;
-        br.BaseStream.Position = 344;
-        bw.Write(Map.header.strangeFileStringsOffset += sizeChange);
-        // Magic values run opposite to file offsets, so they are reduced when the data moves
-        // forward.
-        Map.index.primaryMagic -= sizeChange;
-        Map.index.offsetOfObjectIndex += sizeChange;
-        Map.index.secondaryMagic -= sizeChange;
-
-        int mptBase = Map.tags.tagsList[0].MetaOffset + 400 + sizeChange;
-        // Only the languages after the edited one have moved.
-        for (int i = langIndx + 1; i < 8; i++)
-        {
-          bw.BaseStream.Position = mptBase + (28 * i) + 8;
-
-          langs[i].indexPointerOffset = bw.BaseStream.Position;
-          bw.Write(langs[i].indexOffset += sizeChange);
-          bw.Write(langs[i].tableOffset += sizeChange);
-        }
-
-        System.Collections.Generic.List<int> bitmaps = new System.Collections.Generic.List<int>();
-        for (int i = 0; i < Map.tags.tagsList.Length; i++)
-        {
-          if (Map.tags.tagsList[i].Type == "bitm")
-            bitmaps.Add(i);
-        }
-        for (int i = 0; i < bitmaps.Count; i++)
-        {
-          // Bitmap pointers are read from their already-shifted meta location, and are converted
-          // from addresses using secondaryMagic.
-          br.BaseStream.Position = Map.tags.tagsList[bitmaps[i]].MetaOffset + 68 + sizeChange;
-          int elements = br.ReadInt32();
-          int where2 = br.ReadInt32() - Map.index.secondaryMagic;
-          for (int j = 0; j < elements; j++)
+          // Skips the edited string's own entry; only the offsets of later strings move by
+          // sizeChange.
+          bw.BaseStream.Position = langs[langIndx].indexOffset + (strIndx * 8) + 8;
+          for (int i = strIndx + 1; i < langs[langIndx].stringCount; i++)
           {
-            for (int k = 0; k < 6; k++)
+            bw.BaseStream.Position += 4;
+            bw.Write(langs[langIndx].UniStrings[i].Offset += sizeChange);
+          }
+          langs[langIndx].tableSize += sizeChange;
+          // Tables are padded to 512 bytes; for example, a tableSize of 1000 gets 24 zero bytes, and
+          // an exact multiple gets none.
+          int pad = 512 - langs[langIndx].tableSize % 512;
+
+          bw.BaseStream.Position = togo;
+          if (pad == 512)
+          {
+            pad = 0;
+            bw.Write(nextData);
+          }
+          else
+          {
+            byte[] unks = new byte[pad];
+            bw.Write(unks);
+            bw.Write(nextData);
+          }
+          sizeChange += pad - size;
+
+          // The string header sits in tag 0's meta, which has itself moved by sizeChange, so that
+          // shift is included here.
+          bw.BaseStream.Position = Map.tags.tagsList[0].MetaOffset + 400 + sizeChange + (28 * langIndx) + 4;
+          bw.Write(langs[langIndx].tableSize);
+          if (sizeChange == 0)
+          {
+            bw.Close();
+            br.Close();
+            langs[langIndx].UniStrings[strIndx].uString = newText;
+            langs[langIndx].UniStrings[strIndx].Length = arr.Length;
+            return;
+          }
+
+          // Header field at 0x10 is indexOffset.
+          bw.BaseStream.Position = 0x10;
+          bw.Write(Map.header.indexOffset += sizeChange);
+          Map.header.metaStart += sizeChange;
+          br.BaseStream.Position = 344;
+          bw.Write(Map.header.strangeFileStringsOffset += sizeChange);
+          // Magic values run opposite to file offsets, so they are reduced when the data moves
+          // forward.
+          Map.index.primaryMagic -= sizeChange;
+          Map.index.offsetOfObjectIndex += sizeChange;
+          Map.index.secondaryMagic -= sizeChange;
+
+          int mptBase = Map.tags.tagsList[0].MetaOffset + 400 + sizeChange;
+          // Only the languages after the edited one have moved.
+          for (int i = langIndx + 1; i < 8; i++)
+          {
+            bw.BaseStream.Position = mptBase + (28 * i) + 8;
+
+            langs[i].indexPointerOffset = bw.BaseStream.Position;
+            bw.Write(langs[i].indexOffset += sizeChange);
+            bw.Write(langs[i].tableOffset += sizeChange);
+          }
+
+          System.Collections.Generic.List<int> bitmaps = new System.Collections.Generic.List<int>();
+          for (int i = 0; i < Map.tags.tagsList.Length; i++)
+          {
+            if (Map.tags.tagsList[i].Type == "bitm")
+              bitmaps.Add(i);
+          }
+          for (int i = 0; i < bitmaps.Count; i++)
+          {
+            // Bitmap pointers are read from their already-shifted meta location, and are converted
+            // from addresses using secondaryMagic.
+            br.BaseStream.Position = Map.tags.tagsList[bitmaps[i]].MetaOffset + 68 + sizeChange;
+            int elements = br.ReadInt32();
+            int where2 = br.ReadInt32() - Map.index.secondaryMagic;
+            for (int j = 0; j < elements; j++)
             {
-              // Each element is 116 bytes, with up to six offsets at byte 28; -1 ends the list,
-              // and only internal offsets are shifted.
-              int where3 = where2 + (j * 116) + 28 + (k * 4);
-              br.BaseStream.Position = where3;
-              int here = br.ReadInt32();
-              if (here == -1)
-                break;
-              if (Map.IsInternal(here))
+              for (int k = 0; k < 6; k++)
               {
-                bw.BaseStream.Position = where3;
-                bw.Write(here + sizeChange);
+                // Each element is 116 bytes, with up to six offsets at byte 28; -1 ends the list,
+                // and only internal offsets are shifted.
+                int where3 = where2 + (j * 116) + 28 + (k * 4);
+                br.BaseStream.Position = where3;
+                int here = br.ReadInt32();
+                if (here == -1)
+                  break;
+                if (Map.IsInternal(here))
+                {
+                  bw.BaseStream.Position = where3;
+                  bw.Write(here + sizeChange);
+                }
               }
             }
           }
-        }
-        for (int i = 0; i < Map.tags.tagsList.Length; i++)
-        {
-          // sbsp and ltmp tags are left at their old offsets.
-          if (Map.tags.tagsList[i].Type != "sbsp" && Map.tags.tagsList[i].Type != "ltmp")
-            Map.tags.tagsList[i].MetaOffset += sizeChange;
-        }
-        bw.BaseStream.Position = Map.tags.tagsList[Map.tags.tagsList.Length - 1].MetaOffset + Map.tags.tagsList[Map.tags.tagsList.Length - 1].MetaSize;
-        // The file is extended to a 512-byte boundary plus 512 more bytes of 0xCD filler; for
-        // example, ending at 1000 gives 24 plus 1024 bytes.
-        pad = 512 - (int)bw.BaseStream.Position % 512;
-        pad += pad == 512 ? 512 : 1024;
+          for (int i = 0; i < Map.tags.tagsList.Length; i++)
+          {
+            // sbsp and ltmp tags are left at their old offsets.
+            if (Map.tags.tagsList[i].Type != "sbsp" && Map.tags.tagsList[i].Type != "ltmp")
+              Map.tags.tagsList[i].MetaOffset += sizeChange;
+          }
+          bw.BaseStream.Position = Map.tags.tagsList[Map.tags.tagsList.Length - 1].MetaOffset + Map.tags.tagsList[Map.tags.tagsList.Length - 1].MetaSize;
+          // The file is extended to a 512-byte boundary plus 512 more bytes of 0xCD filler; for
+          // example, ending at 1000 gives 24 plus 1024 bytes.
+          pad = 512 - (int)bw.BaseStream.Position % 512;
+          pad += pad == 512 ? 512 : 1024;
 
-        int cutto = (int)bw.BaseStream.Position + pad;
-        while (bw.BaseStream.Position < cutto)
-          bw.Write((byte)0xCD);
-        bw.BaseStream.SetLength(cutto);
-        bw.BaseStream.Position = 8;
-        // The header field at offset 8 holds the new file size.
-        bw.Write(cutto);
-        br.Close();
+          int cutto = (int)bw.BaseStream.Position + pad;
+          while (bw.BaseStream.Position < cutto)
+            bw.Write((byte)0xCD);
+          bw.BaseStream.SetLength(cutto);
+          bw.BaseStream.Position = 8;
+          // The header field at offset 8 holds the new file size.
+          bw.Write(cutto);
+          br.Close();
+        }
+        bw.Close();
+
+        langs[langIndx].UniStrings[strIndx].uString = newText;
+        langs[langIndx].UniStrings[strIndx].Length = arr.Length;
       }
-      bw.Close();
-
-      langs[langIndx].UniStrings[strIndx].uString = newText;
-      langs[langIndx].UniStrings[strIndx].Length = arr.Length;
+      finally
+      {
+        bw.Close();
+      }
     }
   }
 }
