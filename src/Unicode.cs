@@ -267,7 +267,7 @@ namespace Blu
           byte[] endLangStrings = br.ReadBytes(langs[langIndx].tableOffset + langs[langIndx].tableSize - (int)br.BaseStream.Position);
           // The last language's data is followed by the block at strangeFileStringsOffset, and any
           // other language by the next language's index.
-          int startOfNext = langIndx == (langs.Length - 1) ? (int)Map.header.strangeFileStringsOffset : langs[langIndx + 1].indexOffset;
+          int startOfNext = langIndx == (langs.Length - 1) ? Map.header.strangeFileStringsOffset : langs[langIndx + 1].indexOffset;
           // size is the old gap from the end of this table to that following block; it is subtracted
           // later to get the net shift.
           int size = startOfNext - (int)br.BaseStream.Position;
