@@ -71,7 +71,7 @@ namespace Blu
 
       //Populate the main values like string counts and pointers.
       //Also populate the indexof Dwords and some other values.
-      for (int x = 0; x < 8; x++)
+      for (int x = 0; x < langs.Length; x++)
       {
         // Each language has a 28-byte header record, so language 2's record starts 56 bytes past
         // the base offset.
@@ -160,7 +160,7 @@ namespace Blu
     public void ReReadStrings()
     {
       BinaryReader br = new BinaryReader(new FileStream(Map.path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite));
-      for (int x = 0; x < 8; x++)
+      for (int x = 0; x < langs.Length; x++)
       {
         br.BaseStream.Position = langs[x].tableOffset;
         for (int i = 0; i < langs[x].stringCount; i++)
@@ -333,7 +333,7 @@ namespace Blu
 
           int mptBase = Map.tags.tagsList[0].MetaOffset + 400 + sizeChange;
           // Only the languages after the edited one have moved.
-          for (int i = langIndx + 1; i < 8; i++)
+          for (int i = langIndx + 1; i < langs.Length; i++)
           {
             bw.BaseStream.Position = mptBase + (28 * i) + 8;
 
